@@ -237,25 +237,25 @@ namespace BUS
         /// </summary>
         public DataTable getAllDAYHOCBANCO_BUS()
         {
-            DAY_HOC_BAN_CO_DAO DAY_HOC_BAN_COFFDao = new DAY_HOC_BAN_CO_DAO(maNgonNgu);
-            return (DAY_HOC_BAN_COFFDao.getAllDAYHOCBANCO_DAO());
+            DAY_HOC_BAN_CO_DAO subDAO = new DAY_HOC_BAN_CO_DAO(maNgonNgu);
+            return (subDAO.getAllDAYHOCBANCO_DAO());
         }
         public int insert_BUS(DAY_HOC_BAN_CO_DTO Object)
         {
-            DAY_HOC_BAN_CO_DAO DAY_HOC_BAN_COFFDao = new DAY_HOC_BAN_CO_DAO(maNgonNgu);
-            return (DAY_HOC_BAN_COFFDao.insert_DAO(Object));
+            DAY_HOC_BAN_CO_DAO subDAO = new DAY_HOC_BAN_CO_DAO(maNgonNgu);
+            return (subDAO.insert_DAO(Object));
         }
 
         public int update_BUS(DAY_HOC_BAN_CO_DTO Object)
         {
-            DAY_HOC_BAN_CO_DAO DAY_HOC_BAN_COFFDao = new DAY_HOC_BAN_CO_DAO(maNgonNgu);
-            return (DAY_HOC_BAN_COFFDao.update_DAO(Object));
+            DAY_HOC_BAN_CO_DAO subDAO = new DAY_HOC_BAN_CO_DAO(maNgonNgu);
+            return (subDAO.update_DAO(Object));
         }
 
         public int delete_BUS(DAY_HOC_BAN_CO_DTO Object)
         {
-            DAY_HOC_BAN_CO_DAO DAY_HOC_BAN_COFFDao = new DAY_HOC_BAN_CO_DAO(maNgonNgu);
-            return (DAY_HOC_BAN_COFFDao.delete_DAO(Object));
+            DAY_HOC_BAN_CO_DAO subDAO = new DAY_HOC_BAN_CO_DAO(maNgonNgu);
+            return (subDAO.delete_DAO(Object));
         }
     }
 
@@ -317,13 +317,13 @@ namespace BUS
         /// </summary>
         public int insert_BUS(BAI_TAP_DTO Object)
         {
-            BAI_TAP_DAO bAI_TAP_DAO = new BAI_TAP_DAO(maNgonNgu);
-            return (bAI_TAP_DAO.insert_DAO(Object));
+            BAI_TAP_DAO subDAO = new BAI_TAP_DAO(maNgonNgu);
+            return (subDAO.insert_DAO(Object));
         }
         public DataTable getAllBaiTap_BUS()
         {
-            BAI_TAP_DAO bAI_TAP_DAO = new BAI_TAP_DAO(maNgonNgu);
-            return (bAI_TAP_DAO.getAllBaiTap_DAO());
+            BAI_TAP_DAO subDAO = new BAI_TAP_DAO(maNgonNgu);
+            return (subDAO.getAllBaiTap_DAO());
         }
     }
 
@@ -344,25 +344,25 @@ namespace BUS
         /// </summary>
         public DataTable getAllDAYHOCGHICHEP_BUS()
         {
-            DAY_HOC_GHI_CHEP_DAO DAY_HOC_GHI_CHEPFFDao = new DAY_HOC_GHI_CHEP_DAO(maNgonNgu);
-            return (DAY_HOC_GHI_CHEPFFDao.getAllDAYHOCGHICHEP_DAO());
+            DAY_HOC_GHI_CHEP_DAO subDAO = new DAY_HOC_GHI_CHEP_DAO(maNgonNgu);
+            return (subDAO.getAllDAYHOCGHICHEP_DAO());
         }
         public int insert_BUS(DAY_HOC_GHI_CHEP_DTO Object)
         {
-            DAY_HOC_GHI_CHEP_DAO DAY_HOC_GHI_CHEPFFDao = new DAY_HOC_GHI_CHEP_DAO(maNgonNgu);
-            return (DAY_HOC_GHI_CHEPFFDao.insert_DAO(Object));
+            DAY_HOC_GHI_CHEP_DAO subDAO = new DAY_HOC_GHI_CHEP_DAO(maNgonNgu);
+            return (subDAO.insert_DAO(Object));
         }
 
         public int update_BUS(DAY_HOC_GHI_CHEP_DTO Object)
         {
-            DAY_HOC_GHI_CHEP_DAO DAY_HOC_GHI_CHEPFFDao = new DAY_HOC_GHI_CHEP_DAO(maNgonNgu);
-            return (DAY_HOC_GHI_CHEPFFDao.update_DAO(Object));
+            DAY_HOC_GHI_CHEP_DAO subDAO = new DAY_HOC_GHI_CHEP_DAO(maNgonNgu);
+            return (subDAO.update_DAO(Object));
         }
 
         public int delete_BUS(DAY_HOC_GHI_CHEP_DTO Object)
         {
-            DAY_HOC_GHI_CHEP_DAO DAY_HOC_GHI_CHEPFFDao = new DAY_HOC_GHI_CHEP_DAO(maNgonNgu);
-            return (DAY_HOC_GHI_CHEPFFDao.delete_DAO(Object));
+            DAY_HOC_GHI_CHEP_DAO subDAO = new DAY_HOC_GHI_CHEP_DAO(maNgonNgu);
+            return (subDAO.delete_DAO(Object));
         }
     }
 
@@ -384,25 +384,25 @@ namespace BUS
         /// </summary>
         public DataTable getAllDAYHOCCHIEUBI_BUS()
         {
-            DAY_HOC_CHIEU_BI_DAO DAY_HOC_CHIEU_BIFFDao = new DAY_HOC_CHIEU_BI_DAO(maNgonNgu);
-            return (DAY_HOC_CHIEU_BIFFDao.getAllDAYHOCCHIEUBI_DAO());
+            DAY_HOC_CHIEU_BI_DAO subDAO = new DAY_HOC_CHIEU_BI_DAO(maNgonNgu);
+            return (subDAO.getAllDAYHOCCHIEUBI_DAO());
         }
         public int insert_BUS(DAY_HOC_CHIEU_BI_DTO Object)
         {
-            DAY_HOC_CHIEU_BI_DAO DAY_HOC_CHIEU_BIFFDao = new DAY_HOC_CHIEU_BI_DAO(maNgonNgu);
-            return (DAY_HOC_CHIEU_BIFFDao.insert_DAO(Object));
+            DAY_HOC_CHIEU_BI_DAO subDAO = new DAY_HOC_CHIEU_BI_DAO(maNgonNgu);
+            return (subDAO.insert_DAO(Object));
         }
 
         public int update_BUS(DAY_HOC_CHIEU_BI_DTO Object)
         {
-            DAY_HOC_CHIEU_BI_DAO DAY_HOC_CHIEU_BIFFDao = new DAY_HOC_CHIEU_BI_DAO(maNgonNgu);
-            return (DAY_HOC_CHIEU_BIFFDao.update_DAO(Object));
+            DAY_HOC_CHIEU_BI_DAO subDAO = new DAY_HOC_CHIEU_BI_DAO(maNgonNgu);
+            return (subDAO.update_DAO(Object));
         }
 
         public int delete_BUS(DAY_HOC_CHIEU_BI_DTO Object)
         {
-            DAY_HOC_CHIEU_BI_DAO DAY_HOC_CHIEU_BIFFDao = new DAY_HOC_CHIEU_BI_DAO(maNgonNgu);
-            return (DAY_HOC_CHIEU_BIFFDao.delete_DAO(Object));
+            DAY_HOC_CHIEU_BI_DAO subDAO = new DAY_HOC_CHIEU_BI_DAO(maNgonNgu);
+            return (subDAO.delete_DAO(Object));
         }
     }
     /// <summary>
